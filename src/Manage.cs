@@ -64,7 +64,7 @@ void OnApplicationQuit()
 
 		}
 		// While no round is running, the timer is held at 3 seconds.
-		if(!startTim)
+		if(!start)
 		{
 			timer = 3;
 		}
