@@ -83,9 +83,14 @@ public class Program
 	static void Frame(Manage manage)
 	{
 		Time.deltaTime = 1f / 30;
-		GUI.drawn.Clear();
+		Time.time += Time.deltaTime;
 		Send(manage, "Update");
-		Send(manage, "OnGUI");
+		// The engine calls OnGUI more than once a frame: for the input and layout, then to draw.
+		for(int pass = 0; pass < 2; pass++)
+		{
+			GUI.drawn.Clear();
+			Send(manage, "OnGUI");
+		}
 		Input.key = null;
 		Input.mouseDown = false;
 	}

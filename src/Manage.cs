@@ -101,6 +101,7 @@ void OnApplicationQuit()
 		tima = timer ;
 		tua = false ;
 		fal = false ;
+		showUp = false ;
 		TueOrFal();
 		isGen = false ;
 	}
@@ -108,7 +109,7 @@ void OnApplicationQuit()
 	/// tf values 0 and 1 set a true round, and 2 or 3 set a false round.
 	/// </summary>
 	void TueOrFal()
-	{		tf = Random.Range(0,3); 
+	{		tf = Random.Range(0,4); 
 			switch (tf) 
 		{ 
 		case 1 : tua = true; break;
@@ -127,7 +128,7 @@ void OnApplicationQuit()
 		// it to 2.
 		if(tongColor == 0)
 		{
-			int a = Random.Range(1,5);
+			int a = Random.Range(1,6);
 		int b = a;
 		switch(b)
 		{
@@ -184,7 +185,8 @@ void OnApplicationQuit()
 		GUI.skin = gui;
 		if(start)
 		{
-			if(diemSo > diemB)
+			// Play restarts the clip, so it is started again only once it has ended.
+			if(diemSo > diemB && !yay.isPlaying)
 			{
 				yay.Play();
 			}
@@ -232,8 +234,10 @@ void OnApplicationQuit()
 					Gener();
 				}
 	}
-			// The keys mirror the buttons: a acts as the fall button and d as the true button.
-			if(Input.GetKeyDown("a")){
+			// The keys mirror the buttons: a acts as the fall button and d as the true button. A key
+			// stays down for the whole frame, and OnGUI runs several times a frame, so it is judged
+			// only while isGen is set: Gener clears it until the next Update builds the new pair.
+			if(Input.GetKeyDown("a") && isGen){
 				if(tua && !fal)
 				{
 					Debug.Log("You Lose");
@@ -246,7 +250,7 @@ void OnApplicationQuit()
 					Gener();
 				}
 			}
-			if(Input.GetKeyDown("d"))
+			if(Input.GetKeyDown("d") && isGen)
 			{
 				if(fal && !tua)
 				{
@@ -291,7 +295,7 @@ void OnApplicationQuit()
 	}
 	void GenWord1True()
 	{
-		int a = Random.Range(1,26);
+		int a = Random.Range(1,27);
 		int b = a;
 		switch(b)
 		{
@@ -358,7 +362,7 @@ void OnApplicationQuit()
 	}
 	void GenWord1False()
 	{
-		int a = Random.Range(1,26);
+		int a = Random.Range(1,27);
 		int b = a;
 		switch(b)
 		{
@@ -393,7 +397,7 @@ void OnApplicationQuit()
 	}
 	void GenWord2False()
 	{
-		int a = Random.Range(1,26);
+		int a = Random.Range(1,27);
 		int b = a;
 		switch(b)
 		{
@@ -424,11 +428,10 @@ void OnApplicationQuit()
 			case 25 : word2 = "y";break;
 			case 26 : word2 = "z";break;
 		}
-		// When the pair is identical or is one of the listed successor pairs, showUp stays false
-		// and no letters are drawn for this round.
+		// When the pair is identical or is a successor pair, showUp stays false and no letters are
+		// drawn for this round.
 		if(word1 == word2){return;}
-		if(word1 == "a" && word2 == "b"){return;}
-		if(word1 == "b" && word2 == "c"){return;}
+		if(word2[0] == word1[0] + 1 || word1 == "z" && word2 == "a"){return;}
 		showUp = true ; 
 	}
 }

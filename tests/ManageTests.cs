@@ -58,6 +58,22 @@ public class ManageTests
 		Assert.Equal("label 0", GUI.drawn[4]);
 	}
 
+	// A false round draws no pair that is the same letter twice or a letter and the next.
+	[Fact]
+	public void FalseRoundShowsNoTruePair()
+	{
+		Manage manage = Program.Begin();
+		Program.Run(manage, "click 400 300");
+		for(int i = 0; i < 300; i++)
+		{
+			if(manage.fal && (manage.word1 == manage.word2 || "abcdefghijklmnopqrstuvwxyza".Contains(manage.word1 + manage.word2)))
+			{
+				Assert.DoesNotContain("label ->", GUI.drawn);
+			}
+			Program.Run(manage, Right(manage));
+		}
+	}
+
 	[Fact]
 	public void RightAnswerScoresAndWrongOneEndsTheRound()
 	{
@@ -92,7 +108,8 @@ public class ManageTests
 		Manage manage = Program.Begin();
 		Program.Run(manage, "click 400 300");
 		Program.Run(manage, Right(manage));
-		Assert.Contains("yay", AudioSource.heard);
+		// Heard once, not restarted on every pass of OnGUI.
+		Assert.Equal(new List<string> { "yay" }, AudioSource.heard);
 		Program.Run(manage, "wait 4");
 		// The next start reads the file anew.
 		PlayerPrefs.path = path;

@@ -61,10 +61,10 @@ namespace UnityEngine
 			set { random = new System.Random(value); }
 		}
 
-		// Both ends are included: every caller switches over max as well as min.
+		// As in the engine, max itself is never drawn.
 		public static int Range(int min, int max)
 		{
-			return random.Next(min, max + 1);
+			return random.Next(min, max);
 		}
 	}
 
@@ -95,8 +95,9 @@ namespace UnityEngine
 
 	public class Time
 	{
-		// The seconds of the frame being run, set by the host.
+		// The seconds of the frame being run, and the seconds since the start, set by the host.
 		public static float deltaTime;
+		public static float time;
 	}
 
 	public class GUISkin
@@ -112,7 +113,7 @@ namespace UnityEngine
 	{
 		public static GUISkin skin;
 
-		// What this frame's OnGUI drew, as text; the host clears it before each frame.
+		// What OnGUI's last pass drew, as text; the host clears it before each pass.
 		public static List<string> drawn = new List<string>();
 
 		public static bool Button(Rect position, Texture2D image)
@@ -163,12 +164,20 @@ namespace UnityEngine
 	{
 		// The placeholder clip's name.
 		public string name;
+		float end;
 
 		// The names of the sounds heard since the host last cleared it.
 		public static List<string> heard = new List<string>();
 
+		// The placeholder clip plays for one second, muted or not.
+		public bool isPlaying
+		{
+			get { return Time.time < end; }
+		}
+
 		public void Play()
 		{
+			end = Time.time + 1;
 			if(AudioListener.volume > 0)
 			{
 				heard.Add(name);
