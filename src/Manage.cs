@@ -102,13 +102,13 @@ void OnApplicationQuit()
 		tua = false ;
 		fal = false ;
 		showUp = false ;
-		TueOrFal();
+		TrueOrFalse();
 		isGen = false ;
 	}
 	/// <summary>
 	/// tf values 0 and 1 set a true round, and 2 or 3 set a false round.
 	/// </summary>
-	void TueOrFal()
+	void TrueOrFalse()
 	{		tf = Random.Range(0,4); 
 			switch (tf) 
 		{ 
