@@ -128,9 +128,7 @@ void OnApplicationQuit()
 		// it to 2.
 		if(tongColor == 0)
 		{
-			int a = Random.Range(1,6);
-		int b = a;
-		switch(b)
+			switch(Random.Range(1,6))
 		{
 		case 1: camera.backgroundColor = (Color.cyan + Color.gray)/2 ;tongColor += 2; break;
 		case 2: camera.backgroundColor = (Color.red + Color.gray)/2 ; tongColor += 2;break;
@@ -295,9 +293,7 @@ void OnApplicationQuit()
 	}
 	void GenWord1True()
 	{
-		int a = Random.Range(1,27);
-		int b = a;
-		switch(b)
+		switch(Random.Range(1,27))
 		{
 			case 1 : word1 = "a";break;
 			case 2 : word1 = "b";break;
@@ -362,9 +358,7 @@ void OnApplicationQuit()
 	}
 	void GenWord1False()
 	{
-		int a = Random.Range(1,27);
-		int b = a;
-		switch(b)
+		switch(Random.Range(1,27))
 		{
 			case 1 : word1 = "a";break;
 			case 2 : word1 = "b";break;
@@ -397,9 +391,7 @@ void OnApplicationQuit()
 	}
 	void GenWord2False()
 	{
-		int a = Random.Range(1,27);
-		int b = a;
-		switch(b)
+		switch(Random.Range(1,27))
 		{
 			case 1 : word2 = "a";break;
 			case 2 : word2 = "b";break;
