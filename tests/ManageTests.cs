@@ -1,4 +1,4 @@
-// One test a job, through the example's wiring, then the rules that the jobs rest on.
+// What the game does, through the example's wiring, then the rules that it rests on.
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
